@@ -1,0 +1,9 @@
+/// <summary>
+/// Holds one hit result: its index, distance and name.
+/// </summary>
+struct casthit
+{
+    public int index;
+    public float distance;
+    public string name;
+}
