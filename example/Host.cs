@@ -61,8 +61,8 @@ public static class Host
 				Console.WriteLine ("unknown command: " + word[0]);
 				break;
 			}
-		} catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException) {
-			Console.WriteLine ("can't read: " + line);
+		} catch (Exception e) {
+			Console.WriteLine ("can't do " + line + ": " + (e.InnerException ?? e).Message);
 		}
 	}
 
@@ -139,7 +139,7 @@ public static class Host
 			else if (image != null)
 				Console.WriteLine ("  " + o.name + ": image " + (image.sprite == null ? "none" : image.sprite.name) + (image.fillAmount < 1 ? ", fill " + image.fillAmount : ""));
 			else if (button != null)
-				Console.WriteLine ("  " + o.name + ": button " + (button.interactable ? "on" : "off"));
+				Console.WriteLine ("  " + o.name + ": button " + (button.interactable ? "on" : "off") + (Scenes.clicks.ContainsKey (button) && Scenes.clicks[button] != null ? ", click: " + Scenes.clicks[button] : ""));
 		}
 		foreach (Transform child in o.transform.children.ToArray ())
 			show (child.gameObject);

@@ -1,12 +1,15 @@
 // The scenes that the scripts load by name, built in code as the engine would build them from its
 // scene files: the objects, their components and the references between them. Art, sound and
 // models are blank placeholders named after what they stand for.
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
 public static class Scenes
 {
+	public static readonly Dictionary<Button, string> clicks = new Dictionary<Button, string> ();
+
 	public static void register ()
 	{
 		Engine.scenes["Splash"] = splash;
@@ -32,19 +35,23 @@ public static class Scenes
 		coins.gameObject.AddComponent<CoinsDisplay> ().myText = coins;
 
 		menu.mainMenuPanel = obj ("Main Menu Panel", canvas);
-		button ("Play Button", menu.mainMenuPanel);
+		button ("Play Button", menu.mainMenuPanel, "MenuManager showLevelsPanel");
 		menu.soundButton = image ("Sound Button", menu.mainMenuPanel);
+		clicks[menu.soundButton.gameObject.AddComponent<Button> ()] = "MenuManager onSoundButtonClick";
 		menu.soundOnSprite = new Sprite ("Sound On");
 		menu.soundOffSprite = new Sprite ("Sound Off");
-		button ("Share Button", menu.mainMenuPanel);
-		button ("Like Button", menu.mainMenuPanel);
-		button ("More Games Button", menu.mainMenuPanel);
+		button ("Share Button", menu.mainMenuPanel, "MenuManager onShareButtonClick");
+		button ("Like Button", menu.mainMenuPanel, "MenuManager onLikeButtonClick");
+		button ("More Games Button", menu.mainMenuPanel, "MenuManager showMoreGamesPanel");
 
 		GameObject levelAndStore = menu.levelAndStorePanel = obj ("Levels And Store Panel", canvas, false);
+		button ("Back Button", levelAndStore, "MenuManager showMenuPanel");
 		menu.stagesTab = image ("Stages Tab", levelAndStore);
+		clicks[menu.stagesTab.gameObject.AddComponent<Button> ()] = "MenuManager onStageTabClick";
 		menu.stageSelectedSprite = new Sprite ("Stages Tab Selected");
 		menu.stageUnSelectedSprite = new Sprite ("Stages Tab");
 		menu.storeTab = image ("Store Tab", levelAndStore);
+		clicks[menu.storeTab.gameObject.AddComponent<Button> ()] = "MenuManager onStoreTabClick";
 		menu.storeSelectedSprite = new Sprite ("Store Tab Selected");
 		menu.storeUnSelectedSprite = new Sprite ("Store Tab");
 
@@ -52,7 +59,7 @@ public static class Scenes
 		ScrollManager scroll = menu.stagesPanel.AddComponent<ScrollManager> ();
 		scroll.content = (RectTransform)new GameObject ("Content", typeof (RectTransform)).transform;
 		scroll.content.SetParent (menu.stagesPanel.transform);
-		menu.levelButtons = Enumerable.Range (1, 60).Select (i => button ("Stage " + i, scroll.content.gameObject)).ToArray ();
+		menu.levelButtons = Enumerable.Range (1, 60).Select (i => button ("Stage " + i, scroll.content.gameObject, "MenuManager chooseLevel " + i)).ToArray ();
 
 		menu.storePanel = obj ("Store Panel", levelAndStore);
 		StoreManager store = menu.mStoreManager = menu.storePanel.AddComponent<StoreManager> ();
@@ -62,26 +69,28 @@ public static class Scenes
 		store.weaponRangeBarImage = image ("Range Bar", menu.storePanel, "Bar Fill");
 		store.zoomRangeBarImage = image ("Zoom Bar", menu.storePanel, "Bar Fill");
 		store.weaponPriceText = text ("Weapon Price", menu.storePanel);
-		store.prevArrow = button ("Previous Arrow", menu.storePanel);
-		store.nextArrow = button ("Next Arrow", menu.storePanel);
-		store.buyButton = button ("Buy Button", menu.storePanel).gameObject;
-		store.selectButton = button ("Select Button", menu.storePanel).gameObject;
+		store.prevArrow = button ("Previous Arrow", menu.storePanel, "StoreManager onPrevArrowClick");
+		store.nextArrow = button ("Next Arrow", menu.storePanel, "StoreManager onNextArrowClick");
+		store.buyButton = button ("Buy Button", menu.storePanel, "StoreManager onBuyWeapon").gameObject;
+		store.selectButton = button ("Select Button", menu.storePanel, "StoreManager selectWeapon").gameObject;
 		store.ownedText = text ("Owned", menu.storePanel, "OWNED").gameObject;
-		store.inAppPanel = menu.inappPanel = inapp ("Inapp Panel", levelAndStore);
+		store.inAppPanel = menu.inappPanel = inapp ("Inapp Panel", levelAndStore, "MenuManager showRewardedVideo", "StoreManager disableInappPanel");
 
 		menu.descriptionPanel = obj ("Description Panel", levelAndStore, false);
 		menu.levelNoText = text ("Stage Number", menu.descriptionPanel);
 		menu.levelObjectiveText = text ("Stage Goals", menu.descriptionPanel);
-		button ("Play Stage Button", menu.descriptionPanel);
+		button ("Play Stage Button", menu.descriptionPanel, "MenuManager loadScene GamePlay");
 
 		menu.exitPanel = obj ("Exit Panel", canvas, false);
 		text ("Exit Question", menu.exitPanel, "Do you want to exit?");
-		button ("Yes Button", menu.exitPanel);
-		button ("No Button", menu.exitPanel);
+		button ("Yes Button", menu.exitPanel, "MenuManager quitApplication");
+		button ("No Button", menu.exitPanel, "MenuManager showMenuPanel");
 		menu.moreGamesPanel = obj ("More Games Panel", canvas, false);
-		button ("Game 1 Button", menu.moreGamesPanel);
-		button ("Game 2 Button", menu.moreGamesPanel);
-		button ("Interstitial Button", menu.moreGamesPanel);
+		button ("Game 1 Button", menu.moreGamesPanel, "MenuManager ad1Link");
+		button ("Game 2 Button", menu.moreGamesPanel, "MenuManager ad2Link");
+		button ("Interstitial Button", menu.moreGamesPanel, "MenuManager showInterstitialAd");
+		button ("More Link Button", menu.moreGamesPanel, "MenuManager openMoreLink");
+		button ("Back Button", menu.moreGamesPanel, "MenuManager showMenuPanel");
 	}
 
 	static void gamePlay ()
@@ -109,27 +118,29 @@ public static class Scenes
 		stage.gameObject.AddComponent<StageDispaly> ().myText = stage;
 		game.targetPointsText = text ("Points", game.gamePlayObjects);
 		game.totalBulletsText = text ("Bullets", game.gamePlayObjects);
-		button ("Pause Button", game.gamePlayObjects);
-		button ("Fire Button", game.gamePlayObjects);
+		button ("Pause Button", game.gamePlayObjects, "GamePlayManager onPause");
+		button ("Fire Button", game.gamePlayObjects, "fire");
 
 		game.pauseObjects = obj ("Pause Panel", canvas, false);
 		text ("Paused", game.pauseObjects, "PAUSED");
-		button ("Resume Button", game.pauseObjects);
-		button ("Menu Button", game.pauseObjects);
+		button ("Resume Button", game.pauseObjects, "GamePlayManager onResume");
+		button ("Menu Button", game.pauseObjects, "GamePlayManager loadScene MainMenu");
 
 		game.levelFailedObjects = obj ("Level Failed Panel", canvas, false);
 		game.pointsStatusText = text ("Points Status", game.levelFailedObjects);
 		game.bulletAmountText = text ("Bullet Amount", game.levelFailedObjects);
 		game.bulletOfferText = text ("Bullet Offer", game.levelFailedObjects);
 		game.totalBulletsPriceText = text ("Bullets Price", game.levelFailedObjects);
-		button ("Get Bullets Button", game.levelFailedObjects);
-		game.inappDialog = inapp ("Inapp Dialog", game.levelFailedObjects);
+		button ("Get Bullets Button", game.levelFailedObjects, "GamePlayManager getBullets");
+		button ("Menu Button", game.levelFailedObjects, "GamePlayManager loadScene MainMenu");
+		game.inappDialog = inapp ("Inapp Dialog", game.levelFailedObjects, "GamePlayManager showRewardedVideo", null);
 
 		game.levelCompleteObjects = obj ("Level Complete Panel", canvas, false);
 		RewardCoins reward = game.levelCompleteObjects.AddComponent<RewardCoins> ();
 		reward.mText = text ("Reward", game.levelCompleteObjects);
 		reward.mGameManager = game;
-		button ("Next Stage Button", game.levelCompleteObjects);
+		button ("Next Stage Button", game.levelCompleteObjects, "GamePlayManager setNextLevel, then GamePlayManager loadScene GamePlay");
+		button ("Menu Button", game.levelCompleteObjects, "GamePlayManager loadScene MainMenu");
 
 		FloatingTextController floating = obj ("Floating Text Controller", canvas).AddComponent<FloatingTextController> ();
 		floating.m_GameManager = game;
@@ -152,13 +163,13 @@ public static class Scenes
 	}
 
 	/// <summary>The panel that offers coins for a rewarded video, with CashReceive on its message.</summary>
-	static GameObject inapp (string name, GameObject parent)
+	static GameObject inapp (string name, GameObject parent, string watchVideo, string close)
 	{
 		GameObject panel = obj (name, parent, false);
 		Text message = text ("Inapp Message", panel);
 		message.gameObject.AddComponent<CashReceive> ().inappDiscriptionText = message;
-		button ("Watch Video Button", panel);
-		button ("Close Button", panel);
+		button ("Watch Video Button", panel, watchVideo);
+		button ("Close Button", panel, close);
 		return panel;
 	}
 
@@ -185,8 +196,11 @@ public static class Scenes
 		return image;
 	}
 
-	static Button button (string name, GameObject parent)
+	/// <summary>A button, and the command that does what its click does.</summary>
+	static Button button (string name, GameObject parent, string click)
 	{
-		return obj (name, parent).AddComponent<Button> ();
+		Button button = obj (name, parent).AddComponent<Button> ();
+		clicks[button] = click;
+		return button;
 	}
 }

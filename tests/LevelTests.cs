@@ -90,10 +90,10 @@ public class LevelTests
 		using Play play = new Play ();
 		play.level (3);
 		play.shots ("nine", "miss");
-		play.run ("fire", "wait 1", "hit miss", "wait 2");
+		play.run ("fire", "wait 1", "hit miss", "wait 3.7");
 		GamePlayManager game = Play.get<GamePlayManager> ();
 		Assert.Equal (GamePlayManager.gameState.playing, game.currentLevelState);
-		play.run ("wait 5");
+		play.run ("wait 1");
 		Assert.True (game.levelFailedObjects.activeSelf);
 		Assert.Equal (new[] { "Points 9/24", "x 2", "Would you like to get\nextra 2 bullets and continue?", "1080" },
 			new[] { Play.text ("Points Status"), Play.text ("Bullet Amount"), Play.text ("Bullet Offer"), Play.text ("Bullets Price") });
@@ -101,6 +101,10 @@ public class LevelTests
 		play.shots ("eight", "six", "five");
 		Assert.Equal ("Would you like to get\nextra 1 bullet and continue?", Play.text ("Bullet Offer"));
 		Assert.Equal (new[] { 1, 0 }, new[] { Play.pref ("LEVEL_NO"), Play.pref ("TOTAL_COINS") });
+		play.run ("click GamePlayManager loadScene MainMenu", "wait 1");
+		play.level (61);
+		play.shots ("five", "miss");
+		Assert.Equal (new[] { "Stage 61", "x 1", "0" }, new[] { Play.text ("Stage"), Play.text ("Bullet Amount"), Play.text ("Bullets Price") });
 	}
 
 	[Fact]

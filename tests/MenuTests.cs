@@ -212,6 +212,8 @@ public class MenuTests
 		play.run ("click MenuManager showRewardedVideo", "wait 0.1");
 		Assert.Equal ("Video Skipped! Watch Full Video.", Play.text ("Inapp Message"));
 		Assert.Equal (500, Play.pref ("TOTAL_COINS"));
+		play.run ("click StoreManager disableInappPanel", "click StoreManager onBuyWeapon", "wait 0.1");
+		Assert.Equal (" ", Play.text ("Inapp Message"));
 	}
 
 	[Fact]
