@@ -134,12 +134,13 @@ public static class Host
 			Text text = c as Text;
 			Image image = c as Image;
 			Button button = c as Button;
+			string click;
 			if (text != null)
 				Console.WriteLine ("  " + o.name + ": " + text.text.Replace ("\n", " | "));
 			else if (image != null)
 				Console.WriteLine ("  " + o.name + ": image " + (image.sprite == null ? "none" : image.sprite.name) + (image.fillAmount < 1 ? ", fill " + image.fillAmount : ""));
 			else if (button != null)
-				Console.WriteLine ("  " + o.name + ": button " + (button.interactable ? "on" : "off") + (Scenes.clicks.ContainsKey (button) && Scenes.clicks[button] != null ? ", click: " + Scenes.clicks[button] : ""));
+				Console.WriteLine ("  " + o.name + ": button " + (button.interactable ? "on" : "off") + (Scenes.clicks.TryGetValue (button, out click) && click != null ? ", click: " + click : ""));
 		}
 		foreach (Transform child in o.transform.children.ToArray ())
 			show (child.gameObject);

@@ -12,9 +12,18 @@ public static class Scenes
 
 	public static void register ()
 	{
-		Engine.scenes["Splash"] = splash;
-		Engine.scenes["MainMenu"] = mainMenu;
-		Engine.scenes["GamePlay"] = gamePlay;
+		add ("Splash", splash);
+		add ("MainMenu", mainMenu);
+		add ("GamePlay", gamePlay);
+	}
+
+	// The last scene's buttons are gone when the next is built, so their clicks go with them.
+	static void add (string name, System.Action build)
+	{
+		Engine.scenes[name] = () => {
+			clicks.Clear ();
+			build ();
+		};
 	}
 
 	static void splash ()
