@@ -34,6 +34,10 @@ public static class Host
 				break;
 			case "click":
 				click (word[1], word[2], word.Skip (3).ToArray ());
+				Engine.frame (1f / 60);
+				break;
+			case "drag":
+				drag (float.Parse (word[1], CultureInfo.InvariantCulture));
 				break;
 			case "key":
 				Engine.press (Enum.Parse<KeyCode> (word[1]));
@@ -66,17 +70,37 @@ public static class Host
 		}
 	}
 
-	/// <summary>What a button does: calls a public method of a component of the loaded scene.</summary>
+	/// <summary>What a button does: calls a public method of a component of the loaded scene, unless
+	/// every button that does it is off, as the engine ignores a tap on a button that isn't interactable.</summary>
 	static void click (string component, string method, string[] arguments)
 	{
+		string command = string.Join (" ", new[] { component, method }.Concat (arguments));
+		Button[] buttons = Scenes.clicks.Where (c => c.Value == command).Select (c => c.Key).ToArray ();
 		Component target = Engine.find (component);
 		MethodInfo m = target == null ? null : target.GetType ().GetMethod (method);
-		if (target == null)
+		if (buttons.Length > 0 && buttons.All (b => !b.interactable))
+			Console.WriteLine (buttons[0].gameObject.name + ": button off, nothing done");
+		else if (target == null)
 			Console.WriteLine ("no component " + component + " in " + Engine.sceneName);
 		else if (m == null || m.GetParameters ().Length != arguments.Length)
 			Console.WriteLine ("no method " + component + "." + method + " with " + arguments.Length + " arguments");
 		else
 			m.Invoke (target, m.GetParameters ().Select ((p, i) => Convert.ChangeType (arguments[i], p.ParameterType, CultureInfo.InvariantCulture)).ToArray ());
+	}
+
+	/// <summary>What a finger does on the stages panel: the drag begins, the scroll view moves the
+	/// content along x under it, a frame is drawn, and the drag ends.</summary>
+	static void drag (float pixels)
+	{
+		ScrollManager scroll = Engine.find<ScrollManager> ();
+		if (scroll == null || !scroll.gameObject.activeInHierarchy || !scroll.enabled) {
+			Console.WriteLine ("can't drag now");
+			return;
+		}
+		scroll.beginDrag ();
+		scroll.content.localPosition.x += pixels;
+		Engine.frame (1f / 60);
+		scroll.endDrag ();
 	}
 
 	/// <summary>What the weapon and its fire button do on a shot: a bullet spent, and a bullet flying
@@ -134,6 +158,7 @@ public static class Host
 			Text text = c as Text;
 			Image image = c as Image;
 			Button button = c as Button;
+			ScrollManager scroll = c as ScrollManager;
 			string click;
 			if (text != null)
 				Console.WriteLine ("  " + o.name + ": " + text.text.Replace ("\n", " | "));
@@ -141,6 +166,8 @@ public static class Host
 				Console.WriteLine ("  " + o.name + ": image " + (image.sprite == null ? "none" : image.sprite.name) + (image.fillAmount < 1 ? ", fill " + image.fillAmount : ""));
 			else if (button != null)
 				Console.WriteLine ("  " + o.name + ": button " + (button.interactable ? "on" : "off") + (Scenes.clicks.TryGetValue (button, out click) && click != null ? ", click: " + click : ""));
+			else if (scroll != null && scroll.enabled)
+				Console.WriteLine ("  " + o.name + ": page " + scroll.currentView + ", x " + (int)Math.Round (scroll.content.localPosition.x));
 		}
 		foreach (Transform child in o.transform.children.ToArray ())
 			show (child.gameObject);

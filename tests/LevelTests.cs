@@ -10,6 +10,7 @@ public class LevelTests
 	{
 		using Play play = new Play ();
 		PlayerPrefs.SetInt ("SELECTED_WEAPON", 6);
+		PlayerPrefs.SetInt ("LEVEL_NO", 45);
 		play.level (45);
 		GamePlayManager game = Play.get<GamePlayManager> ();
 		Assert.Equal (new[] { false, false, true, false }, game.allEnvironments.Select (e => e.activeSelf));
@@ -70,6 +71,7 @@ public class LevelTests
 	public void aRingScoresItsPointsWithAFloatingTextAndAStar ()
 	{
 		using Play play = new Play ();
+		PlayerPrefs.SetInt ("LEVEL_NO", 5);
 		play.level (5);
 		play.run ("fire", "wait 1", "hit nine", "wait 1.5");
 		FloatingTextController floating = Play.get<FloatingTextController> ();
@@ -88,6 +90,7 @@ public class LevelTests
 	public void aLevelShortOfItsGoalFailsAndOffersTheMissingBullets ()
 	{
 		using Play play = new Play ();
+		PlayerPrefs.SetInt ("LEVEL_NO", 3);
 		play.level (3);
 		play.shots ("nine", "miss");
 		play.run ("fire", "wait 1", "hit miss", "wait 3.7");
@@ -100,7 +103,7 @@ public class LevelTests
 		play.run ("click GamePlayManager loadScene GamePlay", "wait 1");
 		play.shots ("eight", "six", "five");
 		Assert.Equal ("Would you like to get\nextra 1 bullet and continue?", Play.text ("Bullet Offer"));
-		Assert.Equal (new[] { 1, 0 }, new[] { Play.pref ("LEVEL_NO"), Play.pref ("TOTAL_COINS") });
+		Assert.Equal (new[] { 3, 0 }, new[] { Play.pref ("LEVEL_NO"), Play.pref ("TOTAL_COINS") });
 		play.run ("click GamePlayManager loadScene MainMenu", "wait 1");
 		play.level (61);
 		play.shots ("five", "miss");

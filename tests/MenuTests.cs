@@ -22,6 +22,7 @@ public class MenuTests
 	public void panelsOpenAndEscapeGoesBackOneStepAtATime ()
 	{
 		using Play play = new Play ();
+		PlayerPrefs.SetInt ("LEVEL_NO", 3);
 		play.menu ();
 		MenuManager menu = Play.get<MenuManager> ();
 		play.run ("click MenuManager showLevelsPanel", "click MenuManager chooseLevel 3", "click StoreManager enableInappPanel");
@@ -53,6 +54,7 @@ public class MenuTests
 		Button[] buttons = Play.get<MenuManager> ().levelButtons;
 		Assert.True (buttons[0].interactable);
 		Assert.False (buttons[1].interactable);
+		Assert.Equal ("Stage 2: button off, nothing done\n", play.run ("click MenuManager chooseLevel 2"));
 		play.run ("click MenuManager levels");
 		play.restart ();
 		play.menu ();
@@ -68,6 +70,7 @@ public class MenuTests
 	public void choosingAStageShowsItsGoalsAndAnUnknownOneShowsZeros ()
 	{
 		using Play play = new Play ();
+		PlayerPrefs.SetInt ("LEVEL_NO", 12);
 		play.menu ();
 		play.run ("click MenuManager showLevelsPanel", "click MenuManager chooseLevel 12");
 		Assert.Equal ("STAGE 12", Play.text ("Stage Number"));
@@ -86,11 +89,9 @@ public class MenuTests
 		ScrollManager scroll = Play.get<ScrollManager> ();
 		Assert.Equal (2, scroll.currentView);
 		Assert.InRange (scroll.content.localPosition.x, -1290, -1270);
-		play.run ("click ScrollManager beginDrag");
-		scroll.content.localPosition = new Vector3 (-2000, 0, 0);
-		play.run ("click ScrollManager endDrag", "wait 0.5");
+		play.run ("drag -720", "wait 0.5");
 		Assert.Equal (3, scroll.currentView);
-		Assert.Equal (-2000, scroll.content.localPosition.x);
+		Assert.InRange (scroll.content.localPosition.x, -2000, -1990);
 		play.run ("wait 7");
 		Assert.InRange (scroll.content.localPosition.x, -2570, -2550);
 	}
@@ -158,6 +159,7 @@ public class MenuTests
 		play.run ("click MenuManager showLevelsPanel", "click MenuManager onStoreTabClick", "click StoreManager onNextArrowClick", "click StoreManager onNextArrowClick", "click StoreManager onBuyWeapon");
 		StoreManager store = Play.get<StoreManager> ();
 		Assert.Equal (new[] { 1500, 1 }, new[] { Play.pref ("TOTAL_COINS"), Play.pref ("IS_GUN_3") });
+		Assert.Equal ("1500", Play.text ("Coins"));
 		Assert.True (store.selectButton.activeSelf && !store.buyButton.activeSelf);
 		play.run ("click StoreManager onNextArrowClick", "click StoreManager onBuyWeapon");
 		Assert.Equal (1500, Play.pref ("TOTAL_COINS"));
