@@ -71,15 +71,16 @@ public static class Host
 	}
 
 	/// <summary>What a button does: calls a public method of a component of the loaded scene, unless
-	/// every button that does it is off, as the engine ignores a tap on a button that isn't interactable.</summary>
+	/// every button that does it is off or not on screen, as the engine ignores a tap on a button that isn't
+	/// interactable or isn't shown.</summary>
 	static void click (string component, string method, string[] arguments)
 	{
 		string command = string.Join (" ", new[] { component, method }.Concat (arguments));
 		Button[] buttons = Scenes.clicks.Where (c => c.Value == command).Select (c => c.Key).ToArray ();
 		Component target = Engine.find (component);
 		MethodInfo m = target == null ? null : target.GetType ().GetMethod (method);
-		if (buttons.Length > 0 && buttons.All (b => !b.interactable))
-			Console.WriteLine (buttons[0].gameObject.name + ": button off, nothing done");
+		if (buttons.Length > 0 && buttons.All (b => !b.interactable || !b.gameObject.activeInHierarchy))
+			Console.WriteLine (buttons[0].gameObject.name + (buttons.All (b => !b.interactable) ? ": button off" : ": not on screen") + ", nothing done");
 		else if (target == null)
 			Console.WriteLine ("no component " + component + " in " + Engine.sceneName);
 		else if (m == null || m.GetParameters ().Length != arguments.Length)

@@ -126,7 +126,7 @@ public class MenuTests
 		Assert.DoesNotContain ("sound:", play.run ("click MenuManager playButtonClickAudio"));
 		play.level (1);
 		Assert.DoesNotContain ("sound:", play.shots ("ten"));
-		play.run ("click GamePlayManager loadScene MainMenu", "wait 1", "click MenuManager onSoundButtonClick");
+		play.run ("click GamePlayManager onPause", "click GamePlayManager loadScene MainMenu", "wait 1", "click MenuManager onSoundButtonClick");
 		Assert.Equal ("Sound On", Play.get<MenuManager> ().soundButton.sprite.name);
 	}
 
@@ -177,11 +177,14 @@ public class MenuTests
 		using Play play = new Play ();
 		play.menu ();
 		PlayerPrefs.SetInt ("IS_GUN_3", 1);
-		play.run ("click MenuManager showLevelsPanel", "click MenuManager onStoreTabClick", "click StoreManager onNextArrowClick", "click StoreManager onNextArrowClick");
+		play.run ("click MenuManager showLevelsPanel", "click MenuManager onStoreTabClick", "click StoreManager onNextArrowClick");
+		Assert.Equal ("Select Button: not on screen, nothing done\n", play.run ("click StoreManager selectWeapon"));
+		play.run ("click StoreManager onNextArrowClick");
 		StoreManager store = Play.get<StoreManager> ();
 		play.run ("click StoreManager selectWeapon");
 		Assert.Equal (3, Play.pref ("SELECTED_WEAPON"));
 		Assert.True (store.ownedText.activeSelf && !store.selectButton.activeSelf);
+		play.run ("click MenuManager onStageTabClick");
 		play.level (1);
 		Assert.Equal (15f, Play.get<Gun> ().ZoomFOVLists[0]);
 	}
@@ -223,7 +226,7 @@ public class MenuTests
 	{
 		using Play play = new Play ();
 		play.menu ();
-		string said = play.run ("click MenuManager onShareButtonClick", "click MenuManager onLikeButtonClick", "click MenuManager openMoreLink", "click MenuManager ad1Link", "click MenuManager ad2Link");
+		string said = play.run ("click MenuManager onShareButtonClick", "click MenuManager onLikeButtonClick", "click MenuManager showMoreGamesPanel", "click MenuManager openMoreLink", "click MenuManager ad1Link", "click MenuManager ad2Link");
 		Assert.Equal ("share: King of Shooting : Shooting Master https://store.example/apps/details?id=com.example.shooting\n"
 			+ "open url: https://social.example/gamestudio/\nopen url: https://store.example/apps/developer?id=Game+Studio\n"
 			+ "open url: https://store.example/apps/details?id=com.example.game1\nopen url: https://store.example/apps/details?id=com.example.game2\n", said);
@@ -236,13 +239,14 @@ public class MenuTests
 		play.menu ();
 		Assert.Contains ("admob smart banner at top", AdNetworks.onScreen);
 		AdNetworks.load ("heyzap interstitial", ShowResult.Finished);
+		play.run ("click MenuManager showMoreGamesPanel");
 		Assert.Contains ("ad: heyzap interstitial played", play.run ("click MenuManager showInterstitialAd"));
 		AdNetworks.load ("admob interstitial", ShowResult.Finished);
 		Assert.DoesNotContain ("played", play.run ("click MenuManager showInterstitialAd"));
 		PlayerPrefs.SetInt ("CAN_SHOW_ADS", 1);
 		play.restart ();
 		AdNetworks.onScreen.Clear ();
-		Assert.DoesNotContain ("ad:", play.menu () + play.run ("click MenuManager loadScene GamePlay", "wait 1", "click GamePlayManager onPause"));
+		Assert.DoesNotContain ("ad:", play.level (1) + play.run ("click GamePlayManager onPause"));
 		Assert.Empty (AdNetworks.onScreen);
 	}
 }

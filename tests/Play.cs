@@ -29,7 +29,7 @@ public sealed class Play : IDisposable
 
 	public string menu () { return run ("wait 3"); }
 
-	public string level (int stage) { return run ("wait 3", "click MenuManager chooseLevel " + stage, "click MenuManager loadScene GamePlay", "wait 1"); }
+	public string level (int stage) { return run ("wait 3", "click MenuManager showLevelsPanel", "click MenuManager chooseLevel " + stage, "click MenuManager loadScene GamePlay", "wait 1"); }
 
 	/// <summary>Each shot fired and hit in the ring given, then the time for the level to be judged.</summary>
 	public string shots (params string[] rings)
